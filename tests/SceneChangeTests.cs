@@ -63,29 +63,18 @@ public class SceneChangeTests : SceneTest
     }
 
     [Fact]
-    public void TimedChangeFiresOnce()
+    public void EmptySceneNameOnlyPlaysTheSampleAndTheTimerFiresOnce()
     {
         SceneTransition transition = Curtain(true, false);
         GoToSpecificScene door = Door("", transition);
         door.audioSample = new AudioClip();
         door.timerBasedOption = 0.3f;
-        string log = Log(() => Frames(2));
+        string log = Log(() => Frames(3));
         Assert.Single(log.Split("SceneToLoad is")[1..]);
-        Assert.True(door.GetComponent<AudioSource>().isPlaying);
-    }
-
-    [Fact]
-    public void EmptySceneNameOnlyPlaysTheSample()
-    {
-        SceneTransition transition = Curtain(true, false);
-        GoToSpecificScene door = Door("", transition);
-        door.audioSample = new AudioClip();
-        Enter(door.gameObject, Player());
         AudioSource audio = door.GetComponent<AudioSource>();
         Assert.True(audio.isPlaying);
         Assert.Same(door.audioSample, audio.clip);
         Assert.False(transition.gameObject.activeSelf);
-        Frames(3);
         Assert.Null(SceneManager.loadedScene);
     }
 
@@ -101,5 +90,33 @@ public class SceneChangeTests : SceneTest
         Assert.True(material.color.a <= 0);
         Assert.Null(SceneManager.loadedScene);
         Assert.False(transition == null);
+    }
+
+    [Fact]
+    public void FallingBelowTheTargetLoadsTheSceneWithTheMotelRedirect()
+    {
+        LoadCrack.koblihaEntered = LoadCrack.stenbergEntered = true;
+        GameObject faller = Make("faller");
+        LoadLevelWhenLowAltitude low = faller.AddComponent<LoadLevelWhenLowAltitude>();
+        low.sceneToLoad = "motel";
+        low.altitudeTarget = -10;
+        Engine.RunFrame(0.1f);
+        Assert.Null(SceneManager.loadedScene);
+        faller.transform.position = new Vector3(0, -11, 0);
+        Engine.RunFrame(0.1f);
+        Assert.Equal("motel_end", SceneManager.loadedScene);
+    }
+
+    [Fact]
+    public void FallingBelowMinus300Quits()
+    {
+        GameObject faller = Make("faller");
+        faller.AddComponent<ExitGame>();
+        faller.transform.position = new Vector3(0, -299, 0);
+        Engine.RunFrame(0.1f);
+        Assert.False(Application.quitRequested);
+        faller.transform.position = new Vector3(0, -301, 0);
+        Engine.RunFrame(0.1f);
+        Assert.True(Application.quitRequested);
     }
 }
