@@ -34,9 +34,9 @@ public class RiverCurrent : MonoBehaviour
     }
     void FixedUpdate(){
         if (flowing){
-            // Force scales with smoothDeltaTime. At 0.02 s and power 1000, the push is 20 per
+            // Force scales with fixedDeltaTime. At 0.02 s and power 1000, the push is 20 per
             // step.
-            rb.AddForce((wayPos - playerTrans.position).normalized * power * Time.smoothDeltaTime);
+            rb.AddForce((wayPos - playerTrans.position).normalized * power * Time.fixedDeltaTime);
             if(rb.velocity.magnitude > maxSpeed){
                 rb.velocity = rb.velocity.normalized * maxSpeed;
             }

@@ -61,8 +61,8 @@ public class SceneTransition : MonoBehaviour
 
     void Start()
     {
-        // For example, speed 0.01 with both delays at 1 gives 0.5 + 1 + 1 = 2.5.
-        totalTimeExpected = ((speed *50) + preDelay + postDelay);
+        // For example, speed 0.01 with both delays at 1 gives 100 + 1 + 1 = 102.
+        totalTimeExpected = ((1 / speed) + preDelay + postDelay);
         rend = curtain.GetComponent<Renderer>();
         // rend.material gives this renderer its own material copy, so only this curtain fades.
         material = rend.material;

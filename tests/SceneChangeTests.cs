@@ -34,7 +34,7 @@ public class SceneChangeTests : SceneTest
         Enter(door.gameObject, Player());
         Assert.True(transition.gameObject.activeSelf);
         Engine.RunFrame(0.1f);
-        Assert.Equal(51f, transition.GetEstimatedTime());
+        Assert.Equal(2f, transition.GetEstimatedTime());
         Material material = transition.gameObject.GetComponent<Renderer>().material;
         Assert.Equal(0f, material.color.a);
 

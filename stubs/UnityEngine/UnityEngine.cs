@@ -359,7 +359,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime;
-        public static float smoothDeltaTime;
+        public static float fixedDeltaTime;
     }
 
     public static class Input
@@ -452,7 +452,7 @@ namespace UnityEngine
         /// </summary>
         public static void RunFrame(float seconds)
         {
-            Time.deltaTime = Time.smoothDeltaTime = seconds;
+            Time.deltaTime = Time.fixedDeltaTime = seconds;
             List<MonoBehaviour> running = objects.Where(o => o.active)
                 .SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToList();
             foreach (MonoBehaviour b in running.Where(b => !b.started))
