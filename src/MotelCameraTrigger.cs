@@ -11,11 +11,10 @@ public class MotelCameraTrigger : MonoBehaviour
 
     void Start()
     {
-        bool state = true;
         Renderer rend = this.gameObject.GetComponent<Renderer>();
         rend.enabled = false;
-        // state is true, so either visit flag shows the tree camera from the start.
-        if(LoadCrack.koblihaEntered == state || LoadCrack.stenbergEntered == state){
+        // Either visit flag shows the tree camera from the start.
+        if(LoadCrack.koblihaEntered || LoadCrack.stenbergEntered){
             triggerCam.SetActive(false);
             treeCam.SetActive(true);
         }
