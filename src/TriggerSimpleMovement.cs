@@ -19,8 +19,8 @@ public class TriggerSimpleMovement : MonoBehaviour
             triggered = false;
             foreach(GameObject g in targetsToMove){
                 // Each target needs a SimpleMovement component.
-                SimpleMovement ss = g.GetComponent<SimpleMovement> ();
-                ss.isMoving = true;
+                SimpleMovement movement = g.GetComponent<SimpleMovement> ();
+                movement.isMoving = true;
             }
 
     }
